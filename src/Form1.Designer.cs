@@ -111,9 +111,10 @@ namespace FO4SystemInfoCheck
                 pro.StartInfo.RedirectStandardOutput = true;
                 pro.ErrorDataReceived += new DataReceivedEventHandler(pro_ErrorDataReceived);
                 pro.Start();
+                // 완료될때 까지 대기 (최대 60초, 그래도 실행 중이면 ExitCode에서 예외)
                 if (pro.HasExited == false)
                 {
-                    int tmp = pro.ExitCode;
+                    pro.WaitForExit(60000);
                 }
 
                 if (pro.ExitCode != 0)
@@ -131,11 +132,21 @@ namespace FO4SystemInfoCheck
             }
             catch (Exception ex)
             {
+                MessageBox.Show("Dxdiag를 실행하는 중 오류가 발생하였습니다. " + ex.Message, "Error");
+                Process thisProc = Process.GetCurrentProcess();
+                thisProc.Kill();
             }
 
             // XML 파일이 생성될 때 까지 대기
+            int count = 0;
             do { System.Threading.Thread.Sleep(1000); }
-            while (File.Exists(path) == false);
+            while (File.Exists(path) == false && ++count < 60);
+            if (File.Exists(path) == false)
+            {
+                MessageBox.Show("Dxdiag를 실행하는 중 오류가 발생하였습니다.", "Error");
+                Process thisProc = Process.GetCurrentProcess();
+                thisProc.Kill();
+            }
             pi = null;
         }
 

@@ -84,6 +84,9 @@ namespace FO4SystemInfoCheck
             // The path is the temp file name with ".tmp" changed to ".xml", so it only exists once
             // dxdiag has written the report there.
             xd.Load(path);
+            // 불러온 보고서와 GetTempFileName이 만든 빈 임시 파일 삭제
+            File.Delete(path);
+            File.Delete(Path.ChangeExtension(path, ".tmp"));
             XmlElement root = xd.DocumentElement;
 
             // 파싱

@@ -10,10 +10,12 @@ namespace SystemInfoCheck.Tests
     {
         private readonly StringWriter output = new StringWriter();
 
-        // Program처럼 Form1을 만들어 Application.Run으로 돌리고, 대역 엔진의 출력에 until이
-        // 나타나면 then을 부른다. 30초 안에 나타나지 않으면 메시지 루프를 끝낸다.
+        // 테스트용 dxdiag를 PATH 앞에 두고, Program처럼 Form1을 만들어 Application.Run으로 돌리고,
+        // 대역 엔진의 출력에 until이 나타나면 then을 부른다. 30초 안에 나타나지 않으면 메시지 루프를 끝낸다.
         private string Run(string until, Action<Form1> then)
         {
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data") + ":" + path);
             Console.SetOut(output);
             Form1 form = new Form1();
             Timer timer = new Timer { Interval = 100 };
@@ -25,33 +27,17 @@ namespace SystemInfoCheck.Tests
             };
             timer.Start();
             Application.Run(form);
+            Environment.SetEnvironmentVariable("PATH", path);
             return output.ToString();
         }
 
         [Fact]
-        public void OpensTheSpecCheckPage()
+        public void OpensTheSpecCheckPageSendsItTheReportAndClosesOnItsCall()
         {
-            string shown = Run("/pds/sysinfo", form => Application.Exit());
+            string shown = Run("sendInfo", form => form.close());
 
-            Assert.Contains("http://game.contoso.example/pds/sysinfo" + Environment.NewLine, shown);
-        }
-
-        [Fact]
-        public void SendsTheReportToThePageWhichClosesTheProgram()
-        {
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data") + ":" + path);
-            try
-            {
-                string shown = Run("sendInfo", form => form.close());
-
-                Assert.Matches("eval \\('dispSystemInfo\\(\"[0-9A-F]*\",\"[0-9.]*\",\"Test OS\",\"Test CPU\",\"8192 \","
-                    + "\"First Card\",\"2048 \",\"DirectX 12\",\"E:\",\"5120\"\\)'\\);\\r?\\neval \\('sendInfo\\(\\)'\\);", shown);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
+            Assert.Matches("http://game\\.contoso\\.example/pds/sysinfo\\r?\\neval \\('dispSystemInfo\\(\"[0-9A-F]*\",\"[0-9.]*\",\"Test OS\",\"Test CPU\",\"8192 \","
+                + "\"First Card\",\"2048 \",\"DirectX 12\",\"E:\",\"5120\"\\)'\\);\\r?\\neval \\('sendInfo\\(\\)'\\);", shown);
         }
     }
 }
