@@ -120,8 +120,7 @@ namespace FO4SystemInfoCheck
                 if (pro.ExitCode != 0)
                 {
                     MessageBox.Show("Dxdiag를 실행하는 중 오류가 발생하였습니다. Code " + pro.ExitCode.ToString(), "Error");
-                    Process thisProc = Process.GetCurrentProcess();
-                    thisProc.Kill();
+                    Process.GetCurrentProcess().Kill();
                 }
                 
                 // 정상 종료 대기
@@ -133,8 +132,7 @@ namespace FO4SystemInfoCheck
             catch (Exception ex)
             {
                 MessageBox.Show("Dxdiag를 실행하는 중 오류가 발생하였습니다. " + ex.Message, "Error");
-                Process thisProc = Process.GetCurrentProcess();
-                thisProc.Kill();
+                Process.GetCurrentProcess().Kill();
             }
 
             // XML 파일이 생성될 때 까지 대기
@@ -144,8 +142,7 @@ namespace FO4SystemInfoCheck
             if (File.Exists(path) == false)
             {
                 MessageBox.Show("Dxdiag를 실행하는 중 오류가 발생하였습니다.", "Error");
-                Process thisProc = Process.GetCurrentProcess();
-                thisProc.Kill();
+                Process.GetCurrentProcess().Kill();
             }
             pi = null;
         }
