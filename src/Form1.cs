@@ -202,13 +202,13 @@ namespace FO4SystemInfoCheck
             sysInfo.MAC = NetworkInterface.GetAllNetworkInterfaces()[0].GetPhysicalAddress().ToString();
             IPHostEntry IPHost = Dns.GetHostEntry(Dns.GetHostName());
             string iptmp = string.Empty;
-            foreach (IPAddress ip3 in IPHost.AddressList)
+            foreach (IPAddress ip in IPHost.AddressList)
             {
                 // Keeps the first IPv4 address of the host; if none is found, IP stays an empty
                 // string rather than null.
-                if (ip3.AddressFamily.ToString() == ProtocolFamily.InterNetwork.ToString())
+                if (ip.AddressFamily.ToString() == ProtocolFamily.InterNetwork.ToString())
                 {
-                    iptmp = ip3.ToString();
+                    iptmp = ip.ToString();
                     break;
                 }
             }
