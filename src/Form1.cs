@@ -206,7 +206,7 @@ namespace FO4SystemInfoCheck
             {
                 // Keeps the first IPv4 address of the host; if none is found, IP stays an empty
                 // string rather than null.
-                if (ip.AddressFamily.ToString() == ProtocolFamily.InterNetwork.ToString())
+                if (ip.AddressFamily == AddressFamily.InterNetwork)
                 {
                     iptmp = ip.ToString();
                     break;
